@@ -36,6 +36,11 @@ namespace ClassHierarchyViewer
                 // Files that are not .NET assemblies fail here.
                 isValid = false;
             }
+            catch (FileNotFoundException)
+            {
+                // A path to no file fails the check too.
+                isValid = false;
+            }
             catch (FileLoadException)
             {
             }

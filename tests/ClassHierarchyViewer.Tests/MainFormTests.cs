@@ -132,6 +132,13 @@ namespace ClassHierarchyViewer.Tests
         }
 
         [Fact]
+        public void StartWithMissingAssemblyOpensEmptyWindow()
+        {
+            Start(Path.Combine(Path.GetTempPath(), "no-such-dir", "missing.dll"));
+            Assert.Empty(ClassList.Nodes);
+        }
+
+        [Fact]
         public void LoadByNameWithButtonAndEnter()
         {
             Start(null);
