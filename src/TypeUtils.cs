@@ -41,6 +41,7 @@ namespace ClassHierarchyViewer
                 { typeof(ulong), "ulong" },
                 { typeof(float), "float" },
                 { typeof(double), "double" },
+                { typeof(decimal), "decimal" },
                 { typeof(void), "void" },
             };
         }
