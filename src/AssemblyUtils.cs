@@ -43,6 +43,8 @@ namespace ClassHierarchyViewer
             }
             catch (FileLoadException)
             {
+                // A file that exists but cannot be loaded fails the check too.
+                isValid = false;
             }
 
             return isValid;

@@ -98,12 +98,13 @@ namespace ClassHierarchyViewer
             {
                 // GetInterfaces also returns inherited interfaces, so a class that only inherits
                 // an implementation from its base class is listed too. Comparing generic
-                // definitions lets a constructed IList<int> match IList<>. Derived interfaces are
-                // listed before classes, and each group is sorted by name.
+                // definitions lets a constructed IList<int> match IList<>, and a constructed
+                // IList<int> matches itself. Derived interfaces are listed before classes, and
+                // each group is sorted by name.
                 return assemblies.SelectMany(asm => asm.GetTypes(), (asm, t) => new { asm = asm, t = t })
                                    .Where(c => c.t.GetInterfaces().Any(i =>
                                         // for regular types, or close generic ones:
-                                        type == (i.IsGenericType ? i.GetGenericTypeDefinition() : i)))
+                                        type == i || (i.IsGenericType && type == i.GetGenericTypeDefinition())))
                                    .OrderByDescending(c => c.t.IsInterface)
                                    .ThenBy(c => c.t.Name)
                                    .Select(c => c.t);
@@ -307,11 +308,11 @@ namespace ClassHierarchyViewer
             string name = method.Name;
 
             // check for generics
-            int angleIndex = -1;
-            if (method.IsGenericMethod && (angleIndex = name.IndexOf('`')) >= 0)
+            int angleIndex = name.IndexOf('`');
+            if (method.IsGenericMethod)
             {
                 // <typename>`<numgenericargs> return just the typename part
-                string typeName = name.Substring(0, angleIndex);
+                string typeName = angleIndex >= 0 ? name.Substring(0, angleIndex) : name;
                 List<string> genericArguments = new List<string>();
                 foreach (Type arg in method.GetGenericArguments())
                 {

@@ -20,6 +20,12 @@ namespace ClassHierarchyViewer.Tests
             Assert.Equal(expected, type.GetTypeDescription(getFullName, useAlias));
         }
 
+        [Fact]
+        public void DerivedTypesOfClosedGenericInterface()
+        {
+            Assert.Contains(typeof(string), typeof(IEnumerable<char>).GetDerivedTypes(new[] { typeof(string).Assembly }));
+        }
+
         [Theory]
         [InlineData("Color", "enum_public")]
         [InlineData("Point", "struct_public")]
