@@ -226,9 +226,9 @@ namespace ClassHierarchyViewer
 			// A property with only a getter or only a setter uses that accessor's accessibility;
 			// with both, whichever of the two compares greater under Accessibility's ordering
 			// decides the icon.
-			Accessibility method = null == gm ? TypeUtils.GetMethodAccessibility(sm) : null == sm ? TypeUtils.GetMethodAccessibility(gm) :
+			Accessibility accessibility = null == gm ? TypeUtils.GetMethodAccessibility(sm) : null == sm ? TypeUtils.GetMethodAccessibility(gm) :
 				(TypeUtils.GetMethodAccessibility(sm) < TypeUtils.GetMethodAccessibility(gm) ? TypeUtils.GetMethodAccessibility(gm) : TypeUtils.GetMethodAccessibility(sm));
-			switch(method)
+			switch(accessibility)
 			{
 				case Accessibility.Public:
 					return ImageKeys.PropertyPublic;
@@ -274,11 +274,11 @@ namespace ClassHierarchyViewer
 			// An event's add and remove accessors may differ in access; the comparison below keeps
 			// whichever accessibility compares greater, or the only one present when the other
 			// accessor is missing.
-			MethodInfo gm = evt.GetAddMethod(true);
-			MethodInfo sm = evt.GetRemoveMethod(true);
-			Accessibility method = null == gm ? TypeUtils.GetMethodAccessibility(sm) : null == sm ? TypeUtils.GetMethodAccessibility(gm) :
-				(TypeUtils.GetMethodAccessibility(sm) < TypeUtils.GetMethodAccessibility(gm) ? TypeUtils.GetMethodAccessibility(gm) : TypeUtils.GetMethodAccessibility(sm));
-			switch(method)
+			MethodInfo am = evt.GetAddMethod(true);
+			MethodInfo rm = evt.GetRemoveMethod(true);
+			Accessibility accessibility = null == am ? TypeUtils.GetMethodAccessibility(rm) : null == rm ? TypeUtils.GetMethodAccessibility(am) :
+				(TypeUtils.GetMethodAccessibility(rm) < TypeUtils.GetMethodAccessibility(am) ? TypeUtils.GetMethodAccessibility(am) : TypeUtils.GetMethodAccessibility(rm));
+			switch(accessibility)
 			{
 				case Accessibility.Public:
 					return ImageKeys.EventPublic;
