@@ -339,8 +339,7 @@ namespace ClassHierarchyViewer
 
         private static string GetMemberName(MemberInfo member, bool getFullName, bool useAlias)
         {
-            MemberTypes mt = member.MemberType;
-            switch (mt)
+            switch (member.MemberType)
             {
                 case MemberTypes.Constructor:
                     ConstructorInfo ctor = member as ConstructorInfo;

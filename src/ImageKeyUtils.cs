@@ -297,8 +297,7 @@ namespace ClassHierarchyViewer
 		/// </summary>
 		internal static string GetMemberImageKey(MemberInfo member)
 		{
-			MemberTypes type = member.MemberType;
-			switch (type)
+			switch (member.MemberType)
 			{
 				case MemberTypes.Constructor:
 					// The cast cannot be null here because MemberType already says the member is a
