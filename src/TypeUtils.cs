@@ -266,11 +266,11 @@ namespace ClassHierarchyViewer
             string name = ctor.Name;
 
             // check for generics
-            int angleIndex = 0;
-            if (ctor.IsGenericMethod && (angleIndex = name.IndexOf('`')) >= 0)
+            int genericIndex = 0;
+            if (ctor.IsGenericMethod && (genericIndex = name.IndexOf('`')) >= 0)
             {
                 // <typename>`<numgenericargs> return just the typename part
-                string constructorName = name.Substring(0, angleIndex);
+                string constructorName = name.Substring(0, genericIndex);
                 List<string> genericArguments = new List<string>();
                 foreach (Type arg in ctor.GetGenericArguments())
                 {
@@ -308,17 +308,17 @@ namespace ClassHierarchyViewer
             string name = method.Name;
 
             // check for generics
-            int angleIndex = name.IndexOf('`');
+            int genericIndex = name.IndexOf('`');
             if (method.IsGenericMethod)
             {
                 // <typename>`<numgenericargs> return just the typename part
-                string typeName = angleIndex >= 0 ? name.Substring(0, angleIndex) : name;
+                string methodName = genericIndex >= 0 ? name.Substring(0, genericIndex) : name;
                 List<string> genericArguments = new List<string>();
                 foreach (Type arg in method.GetGenericArguments())
                 {
                     genericArguments.Add(GetTypeDescription(arg, getFullName, useAlias));
                 }
-                desc.AppendFormat("{0}{1}{2}{3}", typeName, "<", String.Join(", ", genericArguments.ToArray()), ">");
+                desc.AppendFormat("{0}{1}{2}{3}", methodName, "<", String.Join(", ", genericArguments.ToArray()), ">");
             }
             else
             {
