@@ -308,10 +308,10 @@ namespace ClassHierarchyViewer
             string name = method.Name;
 
             // check for generics
-            int genericIndex = name.IndexOf('`');
             if (method.IsGenericMethod)
             {
                 // <typename>`<numgenericargs> return just the typename part
+                int genericIndex = name.IndexOf('`');
                 string methodName = genericIndex >= 0 ? name.Substring(0, genericIndex) : name;
                 List<string> genericArguments = new List<string>();
                 foreach (Type arg in method.GetGenericArguments())
